@@ -63,9 +63,8 @@ namespace LorroMex
 		{
 			float charPoints;
 			
-			// Lengths at or beyond the table's end use its last value. With length 23 the index
-			// equals the length and falls outside the array.
-			if (task.NumCharsToLearn > pointsPerCorrectInputCharacter.Length)
+			// Lengths at or beyond the table's end use its last value.
+			if (task.NumCharsToLearn >= pointsPerCorrectInputCharacter.Length)
 				charPoints = pointsPerCorrectInputCharacter[pointsPerCorrectInputCharacter.Length - 1];
 			else
 				charPoints = pointsPerCorrectInputCharacter[task.NumCharsToLearn];

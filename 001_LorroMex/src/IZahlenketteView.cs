@@ -15,7 +15,14 @@ namespace LorroMex
         Solving,
         ZwischenergebnisAnzeigen,
         ErgebnisAnzeigen,
-        Help
+        Help,
+        Unknown,
+        Showing,
+        EnterSolution,
+        Correction,
+        Brave,
+        EndOfRounds,
+        Exiting
     }
 
     public interface IZahlenketteView : IFmGameView, IFmShowAutoMaskWindow

@@ -60,6 +60,13 @@ namespace LorroMex
 		public   MainGuiElements    MainGui;	        // Gui Elements of main window
 		
 		#region ***************  Lifecycle Methods  ***************
+		void Start()
+		{
+			keyboard = FmGameObject.FindGameObjectInScene("NumericKeyboard").GetComponent<FmNguiNumericKeyboard>();
+			FmLocalization.AddListener(this);
+			gameController = new ZahlenketteGameController(this);
+		}
+
 		void OnDestroy()
 		{
 			FmLocalization.RemoveListener(this);
