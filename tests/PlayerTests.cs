@@ -85,7 +85,11 @@ namespace Zahlenkette.Tests
 
 			Program.Execute("cancel");
 			Program.Frame();
-			Assert.NotNull(Shown("ButtonSettings"));
+			Assert.Null(Shown("Highscore/Title"));
+			Program.Execute("highscore");
+			Program.Frame();
+			Assert.Equal("Bestenliste: Gezeigt, vorwärts", Shown("Highscore/Title"));
+			Assert.Contains("100 Punkte | 1 Aufgaben | 0 Fehler | 0 Wdh.", Program.Screen);
 		}
 
 		[Fact]
@@ -217,8 +221,22 @@ namespace Zahlenkette.Tests
 		}
 
 		[Fact]
-		public void HintForANewUserClosesWhenAVariationIsChosen()
+		public void HelpOpensThePageThatShipsWithTheProgram()
 		{
+			StringWriter output = new StringWriter();
+			Console.SetOut(output);
+			Program.Execute("help");
+			Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
+
+			string url = output.ToString().Trim().Replace("OpenURL: ", string.Empty);
+			Assert.EndsWith("/Help/Zahlenkette.html", url);
+			Assert.True(File.Exists(new Uri(url).LocalPath));
+		}
+
+		[Fact]
+		public void StartShowsTheUserAndAHintThatClosesWhenAVariationIsChosen()
+		{
+			Assert.Equal(Environment.UserName, Shown("UserSelection"));
 			Assert.Equal("Wähle hier die Variante, die du üben möchtest.", Shown("VariationSelection/SpeechBubble"));
 			Program.Execute("variation 1");
 			Program.Frame();

@@ -67,9 +67,10 @@ namespace LorroMex.Player
 			AppMainMenu menu = new GameObject("MainMenu").AddComponent<AppMainMenu>();
 			menu.anwenderauswahl = new GameObject("UserSelection").AddComponent<FmNguiAnwenderauswahl>();
 			menu.variationSelection = new GameObject("VariationSelection").AddComponent<FmNguiVariationSelection>();
-			foreach (string button in new[] { "Header: header", "ButtonStart: start", "ButtonSettings: settings", "ButtonHighscore: highscore", "ButtonHelp: help", "Logo: logo" })
+			foreach (string button in new[] { "ButtonStart: start", "ButtonSettings: settings", "ButtonHighscore: highscore", "ButtonHelp: help", "Logo: logo" })
 				CreateLabel(button.Split(':')[0], null, "[" + button.Split(' ')[1] + "]");
 			StartNewComponents();
+			CreateLabel("Header", null, FmAppController.GameDef.DisplayNameMainMenu + " [header]");
 		}
 
 		static void BuildExercise()
