@@ -47,28 +47,23 @@ namespace LorroMex.GameHelper.Config
 	/// </summary>
 	public static class FmAutoMaskGameConfigStandardControls
 	{
-		public static void Create(FmAutoMaskCollection automask, FmLevelParameterCollection levels, bool showLevelLimit)
+		/// <summary>
+		/// In a running game the start level no longer applies, so it is offered only outside one.
+		/// </summary>
+		public static void Create(FmAutoMaskCollection automask, FmLevelParameterCollection levels, bool isInGame)
 		{
 			FmLevelConfig config = FmAppController.GameConfig.GetLevelConfig();
-			automask.Add(new FmAutoMaskSliderData(LocCommonGame.Translated.OptStartLevelTitle, LocCommonGame.Translated.OptStartLevelDescription,
-				0, levels.Count - 1, levels.Count - 1, true,
-				delegate { return levels.GetStartLevel(config).Level; },
-				delegate (float value) { config.StartLevel = (int)value; },
-				delegate (float value) { return levels[(int)value].ToString(); }));
+			if (!isInGame)
+			{
+				automask.Add(new FmAutoMaskSliderData(LocCommonGame.Translated.OptStartLevelTitle, LocCommonGame.Translated.OptStartLevelDescription,
+					0, levels.Count - 1, levels.Count - 1, true,
+					delegate { return levels.GetStartLevel(config).Level; },
+					delegate (float value) { config.StartLevel = (int)value; },
+					delegate (float value) { return levels[(int)value].ToString(); }));
+			}
 			automask.Add(new FmAutoMaskCheckBoxData(LocCommonGame.Translated.OptAutoLevelTitle, LocCommonGame.Translated.OptAutoLevelDescription,
 				delegate { return config.UseAutoLevelAdjustment; },
 				delegate (bool value) { config.UseAutoLevelAdjustment = value; }));
-			if (showLevelLimit)
-			{
-				automask.Add(new FmAutoMaskCheckBoxData(LocCommonGame.Translated.OptLevelLimitTitle, LocCommonGame.Translated.OptLevelLimitDescription,
-					delegate { return config.IsMaxLevelLimited; },
-					delegate (bool value) { config.IsMaxLevelLimited = value; }));
-				automask.Add(new FmAutoMaskSliderData(LocCommonGame.Translated.OptMaxLevelTitle, LocCommonGame.Translated.OptMaxLevelDescription,
-					0, levels.Count - 1, levels.Count - 1, true,
-					delegate { return Math.Min(config.MaxLevel, levels.Count - 1); },
-					delegate (float value) { config.MaxLevel = (int)value; },
-					delegate (float value) { return levels[(int)value].ToString(); }));
-			}
 			automask.AddSeparator();
 		}
 	}

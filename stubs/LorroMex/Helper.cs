@@ -67,8 +67,12 @@ namespace LorroMex.Helper
 			get { return false; }
 		}
 
-		public virtual void SetValue(string value)
+		/// <summary>
+		/// False when the item takes no such value.
+		/// </summary>
+		public virtual bool SetValue(string value)
 		{
+			return false;
 		}
 	}
 
@@ -106,9 +110,12 @@ namespace LorroMex.Helper
 		/// <summary>
 		/// Takes the value within the bounds, on the nearest step.
 		/// </summary>
-		public override void SetValue(string value)
+		public override bool SetValue(string value)
 		{
-			float v = Math.Clamp(float.Parse(value.Replace(',', '.'), CultureInfo.InvariantCulture), minValue, maxValue);
+			float v;
+			if (!float.TryParse(value.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out v))
+				return false;
+			v = Math.Clamp(v, minValue, maxValue);
 			if (steps > 0)
 			{
 				float step = (maxValue - minValue) / steps;
@@ -117,6 +124,7 @@ namespace LorroMex.Helper
 			if (wholeNumbers)
 				v = (float)Math.Round(v);
 			setter(v);
+			return true;
 		}
 
 		public override string Text
@@ -143,9 +151,10 @@ namespace LorroMex.Helper
 			get { return true; }
 		}
 
-		public override void SetValue(string value)
+		public override bool SetValue(string value)
 		{
 			setter(value == "1" || value == "on" || value == "true");
+			return true;
 		}
 
 		public override string Text

@@ -46,10 +46,6 @@ namespace LorroMex
 			public static string OptStartLevelDescription { get { return FmLocalization.Localize("Game.OptStartLevelDescription"); } }
 			public static string OptAutoLevelTitle { get { return FmLocalization.Localize("Game.OptAutoLevelTitle"); } }
 			public static string OptAutoLevelDescription { get { return FmLocalization.Localize("Game.OptAutoLevelDescription"); } }
-			public static string OptLevelLimitTitle { get { return FmLocalization.Localize("Game.OptLevelLimitTitle"); } }
-			public static string OptLevelLimitDescription { get { return FmLocalization.Localize("Game.OptLevelLimitDescription"); } }
-			public static string OptMaxLevelTitle { get { return FmLocalization.Localize("Game.OptMaxLevelTitle"); } }
-			public static string OptMaxLevelDescription { get { return FmLocalization.Localize("Game.OptMaxLevelDescription"); } }
 		}
 	}
 }

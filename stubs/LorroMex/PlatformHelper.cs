@@ -190,9 +190,8 @@ namespace LorroMex.PlatformHelper
 		public bool SetValue(int number, string value)
 		{
 			FmAutoMaskItem item = items.GetEditableItem(number);
-			if (item == null)
+			if (item == null || !item.SetValue(value))
 				return false;
-			item.SetValue(value);
 			SetText(items.GetText());
 			return true;
 		}
