@@ -25,6 +25,11 @@ namespace LorroMex.Player
 		/// </summary>
 		public static string Screen = string.Empty;
 
+		static Program()
+		{
+			FmLoadPrefab.Prefabs["IntermediateResultComplete"] = BuildIntermediateResult;
+		}
+
 		public static void Main()
 		{
 			BlockingCollection<string> input = new BlockingCollection<string>();
@@ -126,7 +131,6 @@ namespace LorroMex.Player
 		/// </summary>
 		static void StartNewComponents()
 		{
-			FmLoadPrefab.Prefabs["IntermediateResultComplete"] = BuildIntermediateResult;
 			List<Component> fresh = ActiveComponents().Where(component => started.Add(component)).ToList();
 			fresh.ForEach(component => component.SendMessage("Awake"));
 			fresh.ForEach(component => component.SendMessage("Start"));
