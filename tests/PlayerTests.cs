@@ -184,7 +184,8 @@ namespace Zahlenkette.Tests
 			Assert.Equal(shown, Shown("CharLabel"));
 
 			Program.Execute("resume");
-			Program.Wait(0.3);
+			for (int i = 0; i < 100 && Shown("LabelHintWhatToDo") == "Schau auf die Ziffern."; i++)
+				Program.Wait(0.02);
 			Assert.Equal("Gib die Ziffern in derselben Reihenfolge ein.", Shown("LabelHintWhatToDo"));
 		}
 
