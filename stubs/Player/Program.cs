@@ -120,10 +120,14 @@ namespace LorroMex.Player
 			return label;
 		}
 
+		static List<GameObject> ActiveObjects()
+		{
+			return GameObject.Scene.ToList().SelectMany(root => root.SelfAndDescendants()).Where(item => item.activeInHierarchy).ToList();
+		}
+
 		static List<Component> ActiveComponents()
 		{
-			return GameObject.Scene.ToList().SelectMany(root => root.SelfAndDescendants())
-				.Where(item => item.activeInHierarchy).SelectMany(item => item.components).ToList();
+			return ActiveObjects().SelectMany(item => item.components).ToList();
 		}
 
 		/// <summary>
@@ -137,18 +141,21 @@ namespace LorroMex.Player
 		}
 
 		/// <summary>
-		/// One fixed step: new components started, FixedUpdate sent, a requested scene loaded, the screen
-		/// printed when it changed.
+		/// One fixed step: new components started, FixedUpdate sent, then a requested scene loaded (which
+		/// runs its own first step) or the screen printed when it changed.
 		/// </summary>
 		public static void Frame()
 		{
 			StartNewComponents();
 			ActiveComponents().ForEach(component => component.SendMessage("FixedUpdate"));
 			if (Application.levelToLoad != null)
+			{
 				LoadScene(Application.levelToLoad);
+				return;
+			}
 
 			StringBuilder screen = new StringBuilder();
-			foreach (GameObject item in GameObject.Scene.ToList().SelectMany(root => root.SelfAndDescendants()).Where(item => item.activeInHierarchy))
+			foreach (GameObject item in ActiveObjects())
 			{
 				string path = string.Join("/", item.ScenePath());
 				UILabel label = item.GetComponent<UILabel>();
