@@ -238,6 +238,9 @@ namespace Zahlenkette.Tests
 		public void StartShowsTheUserAndAHintThatClosesWhenAVariationIsChosen()
 		{
 			Assert.Equal(Environment.UserName, Shown("UserSelection"));
+			CsGameDefinition gameDef = FmAppController.GameDef;
+			Assert.Equal(gameDef.GameControllerType, gameDef.GameControllerType.Assembly.GetType(gameDef.GameClassName));
+			Assert.Equal(typeof(ZahlenketteConfigController), gameDef.GameControllerType.Assembly.GetType(gameDef.ConfigControlClassName));
 			Assert.Equal("Wähle hier die Variante, die du üben möchtest.", Shown("VariationSelection/SpeechBubble"));
 			Program.Execute("variation 1");
 			Program.Frame();

@@ -19,9 +19,9 @@ namespace LorroMex
 
 			AssemblyName = "Zahlenkette.Net.dll";
 			ConfigClassName = "LorroMex.GameConfig";
-			ConfigControlClassName = "LorroMex.GameConfigControl";
+			ConfigControlClassName = "LorroMex.ZahlenketteConfigController";
 			FileSystemBaseName = "Zahlenkette";
-			GameClassName = "LorroMex.GameController";
+			GameClassName = "LorroMex.ZahlenketteGameController";
 
 			ComputeMaxValue = false;
 			HasConfiguration = true;
