@@ -71,9 +71,7 @@ namespace LorroMex
 			
 			float sumCharPoints = charPoints * numCorrectEnteredChars;
 			// The repetition count reduces the points through MultiplyPoints with factor 0.4.
-			float tempPoints = MultiplyPoints(sumCharPoints, numRepeats, 0.4f);
-			
-			float returnPoints = tempPoints;
+			float returnPoints = MultiplyPoints(sumCharPoints, numRepeats, 0.4f);
 			if (!this.Success)
 				returnPoints *= 0.30f;
 			

@@ -24,7 +24,7 @@ namespace LorroMex
 		{ 
 			// With no errors this divides by zero in float and gives infinity, so it counts as
 			// success.
-			get { return (float)NumRounds / (float)SumErrors >= 0.5f; }
+			get { return (float)NumRounds / SumErrors >= 0.5f; }
 			
 		}
 

@@ -64,9 +64,7 @@ namespace LorroMex
 		{
 			if (variation != null) {
 				string repetitionsDesc = string.Format(LocCommonGame.Translated.TrainingConsistsOfNumTasksFormatstring, numTasks);
-				string ret = string.Format("{0}\n\n{1}", variation.Description, repetitionsDesc);
-				
-				return ret;
+				return string.Format("{0}\n\n{1}", variation.Description, repetitionsDesc);
 			}
 			return string.Empty;
 		}
