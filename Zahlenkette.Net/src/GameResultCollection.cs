@@ -52,11 +52,11 @@ namespace LorroMex
 			
 			// Each failed task cuts the session points by ten percent, e.g. 1000 points with 2
 			// errors gives 810.
-			float temp = this.Points;
+			float points = this.Points;
 			for (int i = 0; i < result.SumErrors; i++)
-				temp *= 0.9f;
+				points *= 0.9f;
 			
-			result.Points = (int)temp;
+			result.Points = (int)points;
 			return result;
 		}
 	}

@@ -56,15 +56,15 @@ namespace LorroMex.PlatformHelper
 			string ok  = FmUnityColor.ToNguiHex(109,167,72);
 			string nok = FmUnityColor.ToNguiHex(201,58,58);
 		
-			string group = string.Empty;
+			string resultText = string.Empty;
 			foreach(CheckedChar c in enteredChars)
 			{
 				string color = ok;
 				if(!c.IsCorrect) color = nok;
-				group += string.Format("{0}{1}", color, c.Character);
+				resultText += string.Format("{0}{1}", color, c.Character);
 			}
 
-			return group;
+			return resultText;
 		}
 		
 		void OnDestroy()
