@@ -92,41 +92,41 @@ namespace LorroMex
             KognitiveLeistungen.Add(EsKognitiveLeistungen.Aufmerksamkeit);
 
 
-			FmGameVariation varLini1;
-			FmGameVariation varLini2;
-			FmGameVariation varLini3;
-			FmGameVariation varLini4;
+			FmGameVariation varSpokenForward;
+			FmGameVariation varSpokenReverse;
+			FmGameVariation varShownForward;
+			FmGameVariation varShownReverse;
 
 			// The four variations are built in a different order from how they are added, so the
 			// Ids, not the construction order, fix their identity.
-			varLini3 = new FmGameVariation();
-			varLini4 = new FmGameVariation();
+			varShownForward = new FmGameVariation();
+			varShownReverse = new FmGameVariation();
 
-			varLini1 = new FmGameVariation();
+			varSpokenForward = new FmGameVariation();
 			// Ids 0 and 1 are the spoken variants and 2 and 3 the shown ones, with the reverse
 			// variant always odd; stored results refer to these Ids.
-			varLini1.Id = 0;
-			varLini1.Name = LocZahlenkette.Translated.VarSpokenForwardTitle;
-			varLini1.Description = LocZahlenkette.Translated.VarSpokenForwardDescription;
+			varSpokenForward.Id = 0;
+			varSpokenForward.Name = LocZahlenkette.Translated.VarSpokenForwardTitle;
+			varSpokenForward.Description = LocZahlenkette.Translated.VarSpokenForwardDescription;
 
-			varLini2 = new FmGameVariation();
-			varLini2.Id = 1;
-			varLini2.Name = LocZahlenkette.Translated.VarSpokenReverseTitle;
-			varLini2.Description = LocZahlenkette.Translated.VarSpokenReverseDescription;
+			varSpokenReverse = new FmGameVariation();
+			varSpokenReverse.Id = 1;
+			varSpokenReverse.Name = LocZahlenkette.Translated.VarSpokenReverseTitle;
+			varSpokenReverse.Description = LocZahlenkette.Translated.VarSpokenReverseDescription;
 
-			varLini3.Id = 2;
-			varLini3.Name = LocZahlenkette.Translated.VarShownForwardTitle;
-			varLini3.Description = LocZahlenkette.Translated.VarShownForwardDescription;
+			varShownForward.Id = 2;
+			varShownForward.Name = LocZahlenkette.Translated.VarShownForwardTitle;
+			varShownForward.Description = LocZahlenkette.Translated.VarShownForwardDescription;
 
-			varLini4.Id = 3;
-			varLini4.Name = LocZahlenkette.Translated.VarShownReverseTitle;
-			varLini4.Description = LocZahlenkette.Translated.VarShownReverseDescription;
+			varShownReverse.Id = 3;
+			varShownReverse.Name = LocZahlenkette.Translated.VarShownReverseTitle;
+			varShownReverse.Description = LocZahlenkette.Translated.VarShownReverseDescription;
 
 			// The list is filled in Id order, so position and Id agree.
-			Variations.Add(varLini1);
-			Variations.Add(varLini2);
-			Variations.Add(varLini3);
-			Variations.Add(varLini4);
+			Variations.Add(varSpokenForward);
+			Variations.Add(varSpokenReverse);
+			Variations.Add(varShownForward);
+			Variations.Add(varShownReverse);
 		}
 	}
 }
